@@ -1348,6 +1348,181 @@ namespace SysaNix
 
 		#endregion
 
+		private void tsbtnCreate_Click(object sender, System.EventArgs e)
+		{
+			// With no pictures nothing is built. The callers that remove pictures clear the old
+			// strip themselves.
+			if (photoList.Count == 0)
+			{
+				return;
+			}
+
+			// The pictures as they are drawn: with Limit Size, the ones ScaleByMaxSize returns.
+			Bitmap[] pictures = new Bitmap[photoList.Count];
+			int contentWidth = 0;
+			for (int i = 0; i < photoList.Count; i++)
+			{
+				pictures[i] = ((MyPhoto)photoList[i]).bitmap;
+				if (cbLimitSize.Checked)
+				{
+					pictures[i] = ScaleByMaxSize(pictures[i], (int)tbMaxSize.Value);
+				}
+				if (pictures[i].Width > contentWidth)
+				{
+					contentWidth = pictures[i].Width;
+				}
+			}
+
+			// The text box is as wide as the widest picture unless Text Width sets it, and the
+			// content is as wide as the wider of the two. The text box stands centred in it.
+			int textWidth = contentWidth;
+			if (cbTextBoxWidth.Checked)
+			{
+				textWidth = (int)tbTextBoxWidth.Value;
+				if (textWidth > contentWidth)
+				{
+					contentWidth = textWidth;
+				}
+			}
+
+			// The first pass only measures the height, the second draws on a strip of that height.
+			Bitmap measure = new Bitmap(1, 1);
+			Graphics g = Graphics.FromImage(measure);
+			int height = DrawStrip(g, pictures, contentWidth, textWidth, false);
+			g.Dispose();
+			measure.Dispose();
+
+			Bitmap newStrip = new Bitmap(contentWidth + 2*(int)tbLeftRight.Value, height);
+			g = Graphics.FromImage(newStrip);
+			g.Clear(btnBackgroundColor.BackColor);
+			DrawStrip(g, pictures, contentWidth, textWidth, true);
+			g.Dispose();
+
+			// A scaled copy is disposed, the photo's own bitmap never.
+			for (int i = 0; i < pictures.Length; i++)
+			{
+				if (pictures[i] != ((MyPhoto)photoList[i]).bitmap)
+				{
+					pictures[i].Dispose();
+				}
+			}
+
+			if (strip != null)
+			{
+				strip.Dispose();
+			}
+			strip = newStrip;
+			slStripSize.Text = String.Format("Size: {0}x{1}", strip.Width, strip.Height);
+			splitContainer1.Panel2.Invalidate();
+		}
+
+		/// <summary>
+		/// Lays the strip out from the top margin down and returns its height. Only draws when
+		/// draw is true, so the same layout both measures and draws.
+		/// </summary>
+		private int DrawStrip(Graphics g, Bitmap[] pictures, int contentWidth, int textWidth, bool draw)
+		{
+			if (cbRendering.SelectedIndex == 0)
+			{
+				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+			}
+			else if (cbRendering.SelectedIndex == 1)
+			{
+				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+			}
+			else
+			{
+				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+			}
+
+			int left = (int)tbLeftRight.Value;
+			int textLeft = left + (contentWidth - textWidth)/2;
+			int y = (int)tbTopBottom.Value;
+
+			MyTitle[] titles = {title, subtitle};
+			foreach (MyTitle t in titles)
+			{
+				if (t.text != null && t.text.Length > 0)
+				{
+					Font font = t.font != null ? t.font : textFont;
+					StringFormat format = t.stringformat != null ? t.stringformat : new StringFormat();
+					y += DrawText(g, t.text, font, t.color, format, textLeft, y, textWidth, draw);
+					y += t.spacingAfter;
+				}
+			}
+
+			StringFormat captionFormat = new StringFormat();
+			if (rbAlignCenter.Checked)
+			{
+				captionFormat.Alignment = StringAlignment.Center;
+			}
+			else if (rbAlignRight.Checked)
+			{
+				captionFormat.Alignment = StringAlignment.Far;
+			}
+
+			for (int i = 0; i < pictures.Length; i++)
+			{
+				Bitmap picture = pictures[i];
+				int x = left;
+				if (rbPictureAlignCenter.Checked)
+				{
+					x += (contentWidth - picture.Width)/2;
+				}
+				else if (rbPictureAlignRight.Checked)
+				{
+					x += contentWidth - picture.Width;
+				}
+
+				if (draw)
+				{
+					g.DrawImage(picture, x, y, picture.Width, picture.Height);
+					// The frame lies around the picture's rectangle grown by the offset; a
+					// negative offset puts it over the picture.
+					if (cbFrame.Checked)
+					{
+						int offset = (int)tbBorderOffset.Value;
+						int width = (int)tbBorderWidth.Value;
+						Rectangle inner = new Rectangle(x - offset, y - offset, picture.Width + 2*offset, picture.Height + 2*offset);
+						Rectangle outer = inner;
+						outer.Inflate(width, width);
+						GraphicsPath frame = new GraphicsPath();
+						frame.AddRectangle(outer);
+						frame.AddRectangle(inner);
+						g.FillPath(new SolidBrush(btnBorderColor.BackColor), frame);
+						frame.Dispose();
+					}
+				}
+				y += picture.Height;
+
+				string text = ((MyPhoto)photoList[i]).text;
+				if (text != null && text.Length > 0)
+				{
+					y += tbTextBoxPosition.Value;
+					y += DrawText(g, text, textFont, btnTextColor.BackColor, captionFormat, textLeft, y, textWidth, draw);
+				}
+				if (i < pictures.Length - 1)
+				{
+					y += (int)tbOffsetY.Value;
+				}
+			}
+			return y + (int)tbTopBottom.Value;
+		}
+
+		/// <summary>
+		/// Measures text wrapped in the given width, draws it there when draw is true, and returns
+		/// its height.
+		/// </summary>
+		private static int DrawText(Graphics g, string text, Font font, Color color, StringFormat format, int x, int y, int width, bool draw)
+		{
+			int height = (int)Math.Ceiling(g.MeasureString(text, font, width, format).Height);
+			if (draw)
+			{
+				g.DrawString(text, font, new SolidBrush(color), new RectangleF(x, y, width, height), format);
+			}
+			return height;
+		}
+
 		private void tsbtnSave_Click(object sender, System.EventArgs e)
 		{
 			Encoder myEncoder;
