@@ -1486,10 +1486,9 @@ namespace SysaNix
 						Rectangle inner = new Rectangle(x - offset, y - offset, picture.Width + 2*offset, picture.Height + 2*offset);
 						Rectangle outer = inner;
 						outer.Inflate(width, width);
-						GraphicsPath frame = new GraphicsPath();
-						frame.AddRectangle(outer);
-						frame.AddRectangle(inner);
-						g.FillPath(new SolidBrush(btnBorderColor.BackColor), frame);
+						Region frame = new Region(outer);
+						frame.Exclude(inner);
+						g.FillRegion(new SolidBrush(btnBorderColor.BackColor), frame);
 						frame.Dispose();
 					}
 				}
