@@ -998,6 +998,7 @@ namespace SysaNix
 			this.Controls.Add(this.menuStrip1);
 			this.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.KeyPreview = true;
 			this.MainMenuStrip = this.menuStrip1;
 			this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
 			this.Name = "Form1";
@@ -2191,24 +2192,13 @@ namespace SysaNix
 				{
 					if (index > 0)
 					{
-						// The photo swaps places with the one before it in photoList.
+						// The photo swaps places with the one before it, in photoList and in the
+						// list view alike.
 						photoList.RemoveAt(index);
 						photoList.Insert(index-1, photo);
-						int count = lvThumbnail.Items.Count;
-						int restItems = count - index;
-						ListViewItem[] items = new ListViewItem[restItems];
-						for (int i = 0; i < restItems; i++)
-						{
-							items[i] = lvThumbnail.Items[i+index];
-						}
-						for (int i = count-1; i >=index ; i--)
-						{
-							lvThumbnail.Items.RemoveAt(i);
-						}
-						for (int i = 0; i < restItems ; i++)
-						{
-							lvThumbnail.Items.Add(items[i]);
-						}
+						ListViewItem item = lvThumbnail.Items[index];
+						lvThumbnail.Items.RemoveAt(index);
+						lvThumbnail.Items.Insert(index-1, item);
 
 						ShowChanges(null, null);
 					}
