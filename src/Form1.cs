@@ -1529,13 +1529,11 @@ namespace SysaNix
 			EncoderParameter myEncoderParameter;
 			EncoderParameters myEncoderParameters;
 			ImageCodecInfo myImageCodecInfo;
-			Thread th;
 			
 			myEncoder = null;
 			myEncoderParameter = null;
 			myEncoderParameters = null;
 			myImageCodecInfo = null;
-			th = null;
 			
 			ArgumentNullException exc1 = null;
 			System.Exception exc2 = null;
@@ -1592,10 +1590,9 @@ namespace SysaNix
 					}
 
 					savedFileName = saveDialog.FileName;
-					// The status text is shown on its own thread, which clears it after 5 seconds
-					// without holding up this handler.
-					th = new Thread(new ThreadStart(PrintSaveMessage));
-					th.Start();
+					// The status text is shown at once, and a timer on this thread clears it after
+					// 5 seconds without holding up this handler.
+					PrintSaveMessage();
 
 					}
 					catch (ArgumentNullException ex1)
@@ -1616,8 +1613,10 @@ namespace SysaNix
 		private void PrintSaveMessage()
 		{
 			tsMessage.Text = String.Format("Saved into {0}", System.IO.Path.GetFileName(savedFileName));
-			System.Threading.Thread.Sleep(5000);
-			tsMessage.Text = "";
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer(components);
+			timer.Interval = 5000;
+			timer.Tick += delegate { timer.Dispose(); tsMessage.Text = ""; };
+			timer.Start();
 		}
 
 		private ImageCodecInfo GetEncoder(ImageFormat format)

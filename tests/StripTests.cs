@@ -207,8 +207,13 @@ namespace SysaNix.Tests
 			TwoPictures();
 			Call("tsbtnCreate_Click");
 			string png = Path.Combine(dir, "strip.png");
+			ToolStripStatusLabel status = Get<ToolStripStatusLabel>("tsMessage");
+			int statusThread = 0;
+			status.TextChanged += delegate { statusThread = System.Threading.Thread.CurrentThread.ManagedThreadId; };
 			Answer(FileDialog(png, 2));
 			Call("tsbtnSave_Click");
+			Assert.AreEqual("Saved into strip.png", status.Text);
+			Assert.AreEqual(System.Threading.Thread.CurrentThread.ManagedThreadId, statusThread);
 			Image saved = Image.FromFile(png);
 			Assert.AreEqual(Strip.Size, saved.Size);
 			AssertPixel(Color.Red, (Bitmap)saved, 5, 10);
