@@ -1118,16 +1118,23 @@ namespace SysaNix
 					s = a[i];
 					ss = s.ToLower().ToString();
 					// The extension test is case-insensitive. Other files are skipped silently,
-					// and each accepted path goes into both the list view and photoList so the
-					// indices stay aligned.
+					// and each path whose picture loads goes into both the list view and photoList
+					// so the indices stay aligned. One that fails to load is reported and skipped.
 					if (ss.EndsWith(".jpg") || ss.EndsWith(".jpeg") || ss.EndsWith(".bmp") || ss.EndsWith(".png") || ss.EndsWith(".tif") || ss.EndsWith(".tiff") || ss.EndsWith(".gif"))
 					{
-						lvThumbnail.Items.Add(s);
-						slNumPhotos.Text = String.Format("Pictures Loaded: {0} ", lvThumbnail.Items.Count);
+						try
+						{
 						MyPhoto photo = new MyPhoto();
 						photo.fileName = s;
 						photo.bitmap = new Bitmap(s);
+						lvThumbnail.Items.Add(s);
+						slNumPhotos.Text = String.Format("Pictures Loaded: {0} ", lvThumbnail.Items.Count);
 						photoList.Add(photo);
+						}
+						catch (Exception ex)
+						{
+							MessageBox.Show(String.Format("Error: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
 					}
 				}
 				// One refresh covers the whole drop instead of one per file.
@@ -1147,25 +1154,39 @@ namespace SysaNix
 				if (openFileDialog.FileNames.Length > 1)
 				{
 					// Every selected file after the first is added here. The first one is appended
-					// last, below.
+					// last, below. A file whose picture fails to load is reported and skipped.
 					for (int i = 1; i < openFileDialog.FileNames.Length; i++)
 					{
 						string s1 = openFileDialog.FileNames[i];
-						lvThumbnail.Items.Add(s1);
+						try
+						{
 						MyPhoto photo = new MyPhoto();
 						photo.fileName = s1;
 						photo.bitmap = new Bitmap(s1);
+						lvThumbnail.Items.Add(s1);
 						photoList.Add(photo);
+						}
+						catch (Exception ex)
+						{
+							MessageBox.Show(String.Format("Error: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
 					
 					}
 				}
 
 				string s = openFileDialog.FileNames[0];
-				lvThumbnail.Items.Add(s);
+				try
+				{
 				MyPhoto tmp = new MyPhoto();
 				tmp.fileName = s;
 				tmp.bitmap = new Bitmap(s);
+				lvThumbnail.Items.Add(s);
 				photoList.Add(tmp);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(String.Format("Error: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 				// The counter is updated once, after all files are added.
 				slNumPhotos.Text = String.Format("Pictures Loaded: {0} ", lvThumbnail.Items.Count)
 					;

@@ -116,6 +116,14 @@ namespace SysaNix.Tests
 			return path;
 		}
 
+		/// <summary>Writes a file with a picture's name that holds no picture and returns its path.</summary>
+		protected string Broken(string name)
+		{
+			string path = Path.Combine(dir, name);
+			File.WriteAllText(path, "not a picture");
+			return path;
+		}
+
 		protected DragEventArgs DragArgs(IDataObject data)
 		{
 			return new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);

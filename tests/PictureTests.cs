@@ -44,10 +44,10 @@ namespace SysaNix.Tests
 		{
 			string first = Picture("a.png", 10, 10, Color.Red);
 			string second = Picture("b.png", 12, 10, Color.Blue);
-			Answer(FileDialog("\"" + first + "\" \"" + second + "\"", 0));
+			string broken = Broken("c.png");
+			Answer(FileDialog("\"" + first + "\" \"" + broken + "\" \"" + second + "\"", 0), Close(DialogResult.OK));
 			Call("toolStripButton1_Click");
-			Assert.AreEqual(2, Photos.Count);
-			Assert.AreEqual(2, Get<ListView>("lvThumbnail").Items.Count);
+			AssertOrder(second, first);
 			Assert.AreEqual("Pictures Loaded: 2 ", Get<ToolStripStatusLabel>("slNumPhotos").Text);
 		}
 
@@ -71,7 +71,8 @@ namespace SysaNix.Tests
 
 			string one = Picture("a.JPG", 10, 10, Color.Red);
 			string two = Picture("b.png", 10, 10, Color.Red);
-			Drop(one, Picture("notes.txt", 10, 10, Color.Red), two);
+			Answer(Close(DialogResult.OK));
+			Drop(one, Picture("notes.txt", 10, 10, Color.Red), Broken("c.png"), two);
 			AssertOrder(two, one);
 		}
 
