@@ -1928,25 +1928,29 @@ namespace SysaNix
 			else
 				config.AppSettings.Settings.Add("BackgroundColorB" , btnBackgroundColor.BackColor.B.ToString());
 
+			// A minimised window stands at a placeholder position and size, so the bounds it
+			// is restored to are saved instead.
+			Rectangle bounds = WindowState == FormWindowState.Minimized ? RestoreBounds : Bounds;
+
 			if (config.AppSettings.Settings["MainWinWidth"] != null) 
-				config.AppSettings.Settings["MainWinWidth"].Value = Size.Width.ToString();
+				config.AppSettings.Settings["MainWinWidth"].Value = bounds.Width.ToString();
 			else
-				config.AppSettings.Settings.Add("MainWinWidth" , Size.Width.ToString());
+				config.AppSettings.Settings.Add("MainWinWidth" , bounds.Width.ToString());
 
 			if (config.AppSettings.Settings["MainWinHeight"] != null) 
-				config.AppSettings.Settings["MainWinHeight"].Value = Size.Height.ToString();
+				config.AppSettings.Settings["MainWinHeight"].Value = bounds.Height.ToString();
 			else
-				config.AppSettings.Settings.Add("MainWinHeight" , Size.Height.ToString());
+				config.AppSettings.Settings.Add("MainWinHeight" , bounds.Height.ToString());
 
 			if (config.AppSettings.Settings["MainWinLocationX"] != null) 
-				config.AppSettings.Settings["MainWinLocationX"].Value = Location.X.ToString();
+				config.AppSettings.Settings["MainWinLocationX"].Value = bounds.X.ToString();
 			else
-				config.AppSettings.Settings.Add("MainWinLocationX" , Location.X.ToString());
+				config.AppSettings.Settings.Add("MainWinLocationX" , bounds.X.ToString());
 
 			if (config.AppSettings.Settings["MainWinLocationY"] != null) 
-				config.AppSettings.Settings["MainWinLocationY"].Value = Location.Y.ToString();
+				config.AppSettings.Settings["MainWinLocationY"].Value = bounds.Y.ToString();
 			else
-				config.AppSettings.Settings.Add("MainWinLocationY" , Location.Y.ToString());
+				config.AppSettings.Settings.Add("MainWinLocationY" , bounds.Y.ToString());
 			
 			if (config.AppSettings.Settings["Maximized"] != null) 
 				if (WindowState == FormWindowState.Maximized)
