@@ -1222,10 +1222,9 @@ namespace SysaNix
 				}
 				else
 				{
-					// Portrait or square pictures are tested against the full tile height but
-					// scaled to maxheight. For example, 300x400 is drawn at 72x96, aligned to the
-					// top of the tile.
-					if (img.Height > lvThumbnail.TileSize.Height)
+					// Portrait or square pictures taller than maxheight are scaled to it. For
+					// example, 300x400 is drawn at 72x96, aligned to the top of the tile.
+					if (img.Height > maxheight)
 					{
 						int w = img.Width*maxheight/img.Height;
 						e.Graphics.DrawImage(img, e.Bounds.Location.X + (lvThumbnail.TileSize.Width-w)/2,e.Bounds.Location.Y,  img.Width*maxheight/img.Height, maxheight);
@@ -1255,7 +1254,12 @@ namespace SysaNix
 					{
 						s = photo.text;
 					}
-					e.Graphics.DrawString(s, new Font(new FontFamily("Arial"),9),Brushes.White,e.Bounds.Location.X+lvThumbnail.TileSize.Width/2,e.Bounds.Location.Y+lvThumbnail.TileSize.Height-20,strFormat);
+					FontFamily family = new FontFamily("Arial");
+					Font font = new Font(family,9);
+					e.Graphics.DrawString(s, font,Brushes.White,e.Bounds.Location.X+lvThumbnail.TileSize.Width/2,e.Bounds.Location.Y+lvThumbnail.TileSize.Height-20,strFormat);
+					font.Dispose();
+					family.Dispose();
+					strFormat.Dispose();
 				}
 
 			}
@@ -1315,9 +1319,8 @@ namespace SysaNix
 					e.Graphics.DrawImage(strip, (width-strip.Width)/2, splitContainer1.Panel2.AutoScrollPosition.Y, strip.Width, strip.Height);
 				}
 
-				// The scroll area is always set to the unscaled strip size, even when the strip is
-				// drawn scaled.
-				splitContainer1.Panel2.AutoScrollMinSize = strip.Size;
+				// The scroll area is the size the strip is drawn at.
+				splitContainer1.Panel2.AutoScrollMinSize = splitContainer1.Panel2.Width < strip.Width ? new Size(width, strip.Height*width/strip.Width) : strip.Size;
 			}
 		}
 
@@ -1666,6 +1669,8 @@ namespace SysaNix
 				splitContainer1.Panel2.Invalidate();}
 				slNumPhotos.Text = "Pictures: 0";
 				slStripSize.Text = "Size: 0x0 ";
+				foreach (MyPhoto photo in photoList)
+					photo.bitmap.Dispose();
 				photoList.Clear();
 			}
 		}
@@ -1681,6 +1686,7 @@ namespace SysaNix
 					int index = lvThumbnail.SelectedIndices[0];
 					lvThumbnail.Items.Remove(lvThumbnail.SelectedItems[0]);
 					slNumPhotos.Text = String.Format("Pictures Loaded: {0} ", lvThumbnail.Items.Count);
+					((MyPhoto)photoList[index]).bitmap.Dispose();
 					photoList.RemoveAt(index);
 					// After removal, selection moves to the item that took the removed one's
 					// place, or to the new last item if the last one was removed.
@@ -2337,6 +2343,7 @@ namespace SysaNix
 				int index = lvThumbnail.SelectedIndices[0];
 				lvThumbnail.Items.Remove(lvThumbnail.SelectedItems[0]);
 				slNumPhotos.Text = String.Format("Pictures Loaded: {0} ", lvThumbnail.Items.Count);
+				((MyPhoto)photoList[index]).bitmap.Dispose();
 				photoList.RemoveAt(index);
 
 				if (lvThumbnail.Items.Count > 0)
