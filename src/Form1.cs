@@ -1757,7 +1757,7 @@ namespace SysaNix
 
 			tbMaxSize.Text = ConfigurationSettings.AppSettings["MaxSize"]; 
 			if (tbMaxSize.Text.Length == 0)
-				tbMaxSize.Text = "0";
+				tbMaxSize.Text = "600";
 
 			string s_r = ConfigurationSettings.AppSettings["BorderColorR"];
 			if (s_r == null) s_r = "0";
