@@ -1310,9 +1310,11 @@ namespace SysaNix
 				// A strip wider than the panel is scaled to fit the width, keeping its ratio. For
 				// example, a panel 600 wide with a 17 pixel scroll bar gives a width of 579, so a
 				// 1000x3000 strip is drawn at 579x1737.
+				Size size = strip.Size;
 				if (splitContainer1.Panel2.Width < strip.Width)
 				{
-					e.Graphics.DrawImage(strip, splitContainer1.Panel2.AutoScrollPosition.X, splitContainer1.Panel2.AutoScrollPosition.Y, width, strip.Height*width/strip.Width);
+					size = new Size(width, strip.Height*width/strip.Width);
+					e.Graphics.DrawImage(strip, splitContainer1.Panel2.AutoScrollPosition.X, splitContainer1.Panel2.AutoScrollPosition.Y, size.Width, size.Height);
 				}
 				else
 				{
@@ -1320,7 +1322,7 @@ namespace SysaNix
 				}
 
 				// The scroll area is the size the strip is drawn at.
-				splitContainer1.Panel2.AutoScrollMinSize = splitContainer1.Panel2.Width < strip.Width ? new Size(width, strip.Height*width/strip.Width) : strip.Size;
+				splitContainer1.Panel2.AutoScrollMinSize = size;
 			}
 		}
 
