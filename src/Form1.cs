@@ -1515,7 +1515,9 @@ namespace SysaNix
 						outer.Inflate(width, width);
 						Region frame = new Region(outer);
 						frame.Exclude(inner);
-						g.FillRegion(new SolidBrush(btnBorderColor.BackColor), frame);
+						SolidBrush brush = new SolidBrush(btnBorderColor.BackColor);
+						g.FillRegion(brush, frame);
+						brush.Dispose();
 						frame.Dispose();
 					}
 				}
@@ -1532,6 +1534,7 @@ namespace SysaNix
 					y += (int)tbOffsetY.Value;
 				}
 			}
+			captionFormat.Dispose();
 			return y + (int)tbTopBottom.Value;
 		}
 
@@ -1544,7 +1547,9 @@ namespace SysaNix
 			int height = (int)Math.Ceiling(g.MeasureString(text, font, width, format).Height);
 			if (draw)
 			{
-				g.DrawString(text, font, new SolidBrush(color), new RectangleF(x, y, width, height), format);
+				SolidBrush brush = new SolidBrush(color);
+				g.DrawString(text, font, brush, new RectangleF(x, y, width, height), format);
+				brush.Dispose();
 			}
 			return height;
 		}
