@@ -1047,10 +1047,8 @@ namespace SysaNix
 			lvThumbnail.ContextMenuStrip = this.contextMenuStrip1;
 			// This is a starting choice only. ReadConfig, called below, sets the index from the
 			// settings.
-			int i = cbRendering.FindString("Anti-alias");
-			cbRendering.SelectedIndex = i;
-			Size myMinSize = new Size(600,500);
-			this.MinimumSize = myMinSize;
+			cbRendering.SelectedIndex = cbRendering.FindString("Anti-alias");
+			this.MinimumSize = new Size(600,500);
 
 			isMouseDown = false;
 			strip = null;
@@ -1213,7 +1211,7 @@ namespace SysaNix
 					if (img.Width > maxwidth)
 					{
 						int h = img.Height*maxwidth/img.Width;
-						e.Graphics.DrawImage(img, e.Bounds.Location.X + (lvThumbnail.TileSize.Width-maxwidth)/2,e.Bounds.Location.Y+(lvThumbnail.TileSize.Height-h)/2 -10,maxwidth, img.Height*maxwidth/img.Width);
+						e.Graphics.DrawImage(img, e.Bounds.Location.X + (lvThumbnail.TileSize.Width-maxwidth)/2,e.Bounds.Location.Y+(lvThumbnail.TileSize.Height-h)/2 -10,maxwidth, h);
 					}
 					else
 					{
@@ -1227,7 +1225,7 @@ namespace SysaNix
 					if (img.Height > maxheight)
 					{
 						int w = img.Width*maxheight/img.Height;
-						e.Graphics.DrawImage(img, e.Bounds.Location.X + (lvThumbnail.TileSize.Width-w)/2,e.Bounds.Location.Y,  img.Width*maxheight/img.Height, maxheight);
+						e.Graphics.DrawImage(img, e.Bounds.Location.X + (lvThumbnail.TileSize.Width-w)/2,e.Bounds.Location.Y,  w, maxheight);
 					}
 					else
 					{
@@ -1275,24 +1273,20 @@ namespace SysaNix
 		private void btnBackgroundColor_Click(object sender, System.EventArgs e)
 		{
 			ColorDialog dlg = new ColorDialog();
-			Color old  = btnBackgroundColor.BackColor;
-			dlg.Color = old;
+			dlg.Color = btnBackgroundColor.BackColor;
 			if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				Color color = dlg.Color;
-				btnBackgroundColor.BackColor = color;
+				btnBackgroundColor.BackColor = dlg.Color;
 			}
 		}
 
 		private void btnBorderColor_Click(object sender, System.EventArgs e)
 		{
 			ColorDialog dlg = new ColorDialog();
-			Color old = btnBorderColor.BackColor;
-			dlg.Color = old;
+			dlg.Color = btnBorderColor.BackColor;
 			if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				Color color = dlg.Color;
-				btnBorderColor.BackColor = color;
+				btnBorderColor.BackColor = dlg.Color;
 			}
 		}
 
@@ -1556,19 +1550,6 @@ namespace SysaNix
 
 		private void tsbtnSave_Click(object sender, System.EventArgs e)
 		{
-			Encoder myEncoder;
-			EncoderParameter myEncoderParameter;
-			EncoderParameters myEncoderParameters;
-			ImageCodecInfo myImageCodecInfo;
-			
-			myEncoder = null;
-			myEncoderParameter = null;
-			myEncoderParameters = null;
-			myImageCodecInfo = null;
-			
-			ArgumentNullException exc1 = null;
-			System.Exception exc2 = null;
-
 			if (strip == null)
 			{
 				MessageBox.Show("Create a photo strip first  ", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1595,13 +1576,9 @@ namespace SysaNix
 						// For example, 9 becomes 90.
 						long codecQuality = f.quality*10;
 
-						myEncoder = Encoder.Quality;
-						myEncoderParameter = new EncoderParameter(myEncoder, codecQuality);
-						myEncoderParameters = new EncoderParameters(1);
-						myEncoderParameters.Param[0] = myEncoderParameter;
-						myImageCodecInfo = GetEncoder(ImageFormat.Jpeg);
-						strip.Save(saveDialog.FileName,myImageCodecInfo,myEncoderParameters);
-						savedFileName = saveDialog.FileName;
+						EncoderParameters myEncoderParameters = new EncoderParameters(1);
+						myEncoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, codecQuality);
+						strip.Save(saveDialog.FileName,GetEncoder(ImageFormat.Jpeg),myEncoderParameters);
 					}
 					else if (saveDialog.FilterIndex == 2)
 					{
@@ -1628,13 +1605,11 @@ namespace SysaNix
 					}
 					catch (ArgumentNullException ex1)
 					{
-						exc1 = ex1; 									
-						MessageBox.Show(String.Format("Error: {0}", exc1.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(String.Format("Error: {0}", ex1.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 					catch (System.Exception ex2)
 					{
-						exc2 = ex2; 									
-						MessageBox.Show(String.Format("Error: {0}", exc2.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(String.Format("Error: {0}", ex2.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}					
 
 				}
@@ -2039,7 +2014,7 @@ namespace SysaNix
 
 				if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					((MyPhoto)photoList[index]).text = dlg.tbText.Text;
+					myPhoto.text = dlg.tbText.Text;
 					lvThumbnail.Invalidate();
 					ShowChanges(null,null);
 				}
@@ -2074,8 +2049,7 @@ namespace SysaNix
 			// The dialog starts from the title's current colour and spacing. Alignment is only
 			// preset if a format was stored before.
 			dlg.btnTextColor.BackColor = title.color;
-			decimal h = title.spacingAfter;
-			dlg.tbSpacingAfter.Text = h.ToString();
+			dlg.tbSpacingAfter.Text = title.spacingAfter.ToString();
 
 			if (title.stringformat != null)
 			{
@@ -2146,8 +2120,7 @@ namespace SysaNix
 
 			// Subtitle editing mirrors the title editing above, field for field.
 			dlg.btnTextColor.BackColor = subtitle.color;
-			decimal h = subtitle.spacingAfter;
-			dlg.tbSpacingAfter.Text = h.ToString();
+			dlg.tbSpacingAfter.Text = subtitle.spacingAfter.ToString();
 
 			if (subtitle.stringformat != null)
 			{
@@ -2209,13 +2182,11 @@ namespace SysaNix
 		private void btnTextColor_Click(object sender, System.EventArgs e)
 		{
 			ColorDialog dlg = new ColorDialog();
-			Color old =btnTextColor.BackColor;
-			dlg.Color = old;
+			dlg.Color = btnTextColor.BackColor;
 
 			if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				Color color = dlg.Color;
-				btnTextColor.BackColor = color;
+				btnTextColor.BackColor = dlg.Color;
 			}
 		}
 
@@ -2293,7 +2264,6 @@ namespace SysaNix
 					{
 						// The list view is rebuilt in full: the selected item goes first and the
 						// rest keep their relative order.
-						ListViewItem lvFirst = lvThumbnail.Items[index];
 						photoList.RemoveAt(index);
 						photoList.Insert(0, photo);
 						int count = lvThumbnail.Items.Count;
