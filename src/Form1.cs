@@ -6,7 +6,6 @@ using System.Data;
 using System.Collections;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using System.Threading;
 using System.Configuration;
 
 namespace SysaNix
@@ -1096,7 +1095,7 @@ namespace SysaNix
 				e.Effect = DragDropEffects.None;
 				// This box appears while dragging anything that is not a file list, before any
 				// drop happens.
-				MessageBox.Show(String.Format("Unsupported format"), "Error",
+				MessageBox.Show("Unsupported format", "Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 				
@@ -1106,19 +1105,19 @@ namespace SysaNix
 		{
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
-				string[] a = (string[])e.Data.GetData(DataFormats.FileDrop);
-				string ss;
+				string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+				string lower;
 				string s;
 				// Dropped files are added in the reverse of the order the drop data lists them.
-				System.Array.Reverse(a);
-				for (int i = 0; i < a.Length; i++)
+				System.Array.Reverse(files);
+				for (int i = 0; i < files.Length; i++)
 				{
-					s = a[i];
-					ss = s.ToLower().ToString();
+					s = files[i];
+					lower = s.ToLower();
 					// The extension test is case-insensitive. Other files are skipped silently,
 					// and each path whose picture loads goes into both the list view and photoList
 					// so the indices stay aligned. One that fails to load is reported and skipped.
-					if (ss.EndsWith(".jpg") || ss.EndsWith(".jpeg") || ss.EndsWith(".bmp") || ss.EndsWith(".png") || ss.EndsWith(".tif") || ss.EndsWith(".tiff") || ss.EndsWith(".gif"))
+					if (lower.EndsWith(".jpg") || lower.EndsWith(".jpeg") || lower.EndsWith(".bmp") || lower.EndsWith(".png") || lower.EndsWith(".tif") || lower.EndsWith(".tiff") || lower.EndsWith(".gif"))
 					{
 						try
 						{
@@ -1175,19 +1174,18 @@ namespace SysaNix
 				string s = openFileDialog.FileNames[0];
 				try
 				{
-				MyPhoto tmp = new MyPhoto();
-				tmp.fileName = s;
-				tmp.bitmap = new Bitmap(s);
+				MyPhoto photo = new MyPhoto();
+				photo.fileName = s;
+				photo.bitmap = new Bitmap(s);
 				lvThumbnail.Items.Add(s);
-				photoList.Add(tmp);
+				photoList.Add(photo);
 				}
 				catch (Exception ex)
 				{
 					MessageBox.Show(String.Format("Error: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				// The counter is updated once, after all files are added.
-				slNumPhotos.Text = String.Format("Pictures Loaded: {0} ", lvThumbnail.Items.Count)
-					;
+				slNumPhotos.Text = String.Format("Pictures Loaded: {0} ", lvThumbnail.Items.Count);
 				ShowChanges(null,null);
 			}
 		}
@@ -2086,15 +2084,15 @@ namespace SysaNix
 				title.stringformat = new StringFormat();
 				if (dlg.rbAlignLeft.Checked)
 				{
-					title.stringformat.Alignment = StringAlignment. Near;
+					title.stringformat.Alignment = StringAlignment.Near;
 				}
 				else if (dlg.rbAlignCenter.Checked)
 				{
-					title.stringformat.Alignment = StringAlignment. Center;
+					title.stringformat.Alignment = StringAlignment.Center;
 				}
 				else
 				{
-					title.stringformat.Alignment = StringAlignment. Far;
+					title.stringformat.Alignment = StringAlignment.Far;
 				}
 				ShowChanges(null,null);
 			}
@@ -2154,15 +2152,15 @@ namespace SysaNix
 				subtitle.stringformat = new StringFormat();
 				if (dlg.rbAlignLeft.Checked)
 				{
-					subtitle.stringformat.Alignment = StringAlignment. Near;
+					subtitle.stringformat.Alignment = StringAlignment.Near;
 				}
 				else if (dlg.rbAlignCenter.Checked)
 				{
-					subtitle.stringformat.Alignment = StringAlignment. Center;
+					subtitle.stringformat.Alignment = StringAlignment.Center;
 				}
 				else
 				{
-					subtitle.stringformat.Alignment = StringAlignment. Far;
+					subtitle.stringformat.Alignment = StringAlignment.Far;
 				}
 				ShowChanges(null,null);
 			}
@@ -2299,13 +2297,13 @@ namespace SysaNix
 				{
 					if (index < photoList.Count - 1)
 					{
-						ListViewItem lvFirst = lvThumbnail.Items[index];
+						ListViewItem item = lvThumbnail.Items[index];
 						photoList.RemoveAt(index);
 						// Inserting at Count appends the photo, so it ends up last in both lists.
 						photoList.Insert(photoList.Count, photo);
 						
 						lvThumbnail.Items.RemoveAt(index);
-						lvThumbnail.Items.Insert(lvThumbnail.Items.Count, lvFirst);
+						lvThumbnail.Items.Insert(lvThumbnail.Items.Count, item);
 
 						ShowChanges(null, null);
 					}
