@@ -5,7 +5,7 @@ using NUnit.Framework;
 
 namespace SysaNix.Tests
 {
-	/// <summary>Import, drop, thumbnails, captions, reordering, removal and clearing: jobs 2 to 4, 8 and 11 to 13.</summary>
+	/// <summary>Import, drop, thumbnails, captions, reordering, removal and clearing.</summary>
 	[TestFixture]
 	public class PictureTests : FormTest
 	{

@@ -34,7 +34,7 @@ namespace SysaNix.Tests
 		}
 	}
 
-	/// <summary>Start, About and close: jobs 1, 14 and 15.</summary>
+	/// <summary>Start, About and close.</summary>
 	[TestFixture]
 	public class StartTests : FormTest
 	{

@@ -8,7 +8,7 @@ using NUnit.Framework;
 
 namespace SysaNix.Tests
 {
-	/// <summary>The strip: create, preview, save, title, colours and fonts: jobs 5 to 7, 9 and 10.</summary>
+	/// <summary>The strip: create, preview, save, title, colours and fonts.</summary>
 	[TestFixture]
 	public class StripTests : FormTest
 	{
